@@ -1,0 +1,1 @@
+<%@ Application Inherits="Aspose.Pdf.Fo.Demos.VisualBasic.Global" %>
