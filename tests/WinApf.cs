@@ -11,16 +11,20 @@ using Xunit;
 
 /// <summary>
 /// Runs WinAPF through MainForm.Main on its own thread, under the display that xvfb-run gives, with a timer that
-/// plays the user: each step waits for its window, then acts. The registry goes to a temporary HOME.
+/// plays the user: each step waits for its window, then acts. The registry goes to a temporary folder.
 /// </summary>
 public class WinApf
 {
-	private static readonly string Home = Samples.Temp();
 	private readonly List<string> messages = new List<string>();
 
+	/// <summary>
+	/// Mono keeps the current user's registry under $HOME as read at start-up, so the store is pointed
+	/// at a temporary folder before the first use.
+	/// </summary>
 	static WinApf()
 	{
-		Environment.SetEnvironmentVariable("HOME", Home);
+		typeof(Registry).Assembly.GetType("Microsoft.Win32.KeyHandler").GetField("user_store", BindingFlags.NonPublic | BindingFlags.Static)
+			.SetValue(null, Samples.Temp());
 	}
 
 	private static RegistryKey Licence()
