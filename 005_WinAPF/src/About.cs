@@ -12,10 +12,6 @@ namespace WinAPF
 	{
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button buttonOK;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
 
 		public About()
 		{
@@ -23,21 +19,6 @@ namespace WinAPF
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if(disposing)
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
 		}
 
 		#region Windows Form Designer generated code

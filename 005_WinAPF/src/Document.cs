@@ -11,11 +11,6 @@ namespace WinAPF
 	/// </summary>
 	public class Document : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components = null;
-
 		public Document()
 		{
 			//
@@ -47,21 +42,6 @@ namespace WinAPF
 			textBox.Dock = DockStyle.Fill;
 			textBox.Lines = File.ReadAllLines(name);
 			this.Controls.Add(textBox);
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if(disposing)
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
 		}
 
 		#region Windows Form Designer generated code

@@ -21,10 +21,6 @@ namespace WinAPF
 		private System.Windows.Forms.Button buttonXML;
 		private System.Windows.Forms.Button buttonXSL;
 		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.Container components;
-		/// <summary>
 		/// The XML file and the XSL file, set when OK is pressed.
 		/// </summary>
 		public String openFileName1;
@@ -79,21 +75,6 @@ namespace WinAPF
 			openFileName1 = textBox1.Text;
 			openFileName2 = textBox2.Text;
 			this.Dispose(true);
-		}
-
-		/// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		protected override void Dispose(bool disposing)
-		{
-			if(disposing)
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose(disposing);
 		}
 
 		#region Windows Form Designer generated code
