@@ -170,15 +170,20 @@ public class WinApf
 		return Main().Controls.OfType<StatusBar>().Single().Text;
 	}
 
+	private static Func<bool> Evaluating()
+	{
+		return Check(() =>
+		{
+			Assert.Equal("WinAPF (Evaluation)", Main().Text);
+			Assert.Equal("WinAPF version 1.0 (Evaluation)", Status());
+		});
+	}
+
 	[Fact]
 	public void ContinueEvaluatingKeepsEvaluationAndQuitEnds()
 	{
 		Licence().DeleteValue("IsEvaluation", false);
-		Run(Evaluate, Check(() =>
-		{
-			Assert.Equal("WinAPF (Evaluation)", Main().Text);
-			Assert.Equal("WinAPF version 1.0 (Evaluation)", Status());
-		}), Quit);
+		Run(Evaluate, Evaluating(), Quit);
 		Assert.Equal(1, Licence().GetValue("IsEvaluation"));
 	}
 
@@ -188,11 +193,7 @@ public class WinApf
 		string file = Path.Combine(Samples.Temp(), "my.lic");
 		File.WriteAllText(file, "<License/>");
 		Licence().SetValue("IsEvaluation", 1);
-		Run(Press("Lic", "Select..."), Pick(file), Press("Lic", "Import this license"), Message(), Check(() =>
-		{
-			Assert.Equal("WinAPF (Evaluation)", Main().Text);
-			Assert.Equal("WinAPF version 1.0 (Evaluation)", Status());
-		}), Quit);
+		Run(Press("Lic", "Select..."), Pick(file), Press("Lic", "Import this license"), Message(), Evaluating(), Quit);
 		Assert.Equal(new[] { "Sorry, what you selected is not a valid license file!" }, messages);
 		Assert.Equal(1, Licence().GetValue("IsEvaluation"));
 		Assert.Null(Licence().GetValue("LicenseFile"));
@@ -208,7 +209,7 @@ public class WinApf
 			File.WriteAllText(file, "<License/>");
 		Licence().SetValue("IsEvaluation", 0);
 		Licence().SetValue("LicenseFile", file);
-		Run(Message(), Evaluate, Check(() => Assert.Equal("WinAPF (Evaluation)", Main().Text)), Quit);
+		Run(Message(), Evaluate, Evaluating(), Quit);
 		Assert.Equal(new[] { message }, messages);
 		Assert.Equal(1, Licence().GetValue("IsEvaluation"));
 		Assert.Null(Licence().GetValue("LicenseFile"));
