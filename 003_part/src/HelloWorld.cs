@@ -21,10 +21,13 @@ internal class HelloWorld
 		string strXslFileName = strBasename + ".xsl";
 		XmlDocument domFo = new XmlDocument();
 		// Loaded once up front; both document-based conversions below reuse this same instance.
-		domFo.Load(new StreamReader(strFoFileName));
+		StreamReader foReader = new StreamReader(strFoFileName);
+		domFo.Load(foReader);
+		foReader.Close();
 		XPathDocument domXml = new XPathDocument(strXmlFileName);
 
 		Aspose.Pdf.Fo.Convertor convertor;
+		Stream input;
 		Stream output;
 		
 		//all convert method from fo string to pdf
@@ -36,16 +39,23 @@ internal class HelloWorld
 		convertor = new Convertor(strFoFileName);
 		output = new FileStream(strBasename + "_fo_string2stream.pdf", FileMode.Create);
 		convertor.Save(output, null);
-		convertor = new Convertor(new FileStream(strFoFileName, FileMode.Open, FileAccess.Read));
+		output.Close();
+		input = new FileStream(strFoFileName, FileMode.Open, FileAccess.Read);
+		convertor = new Convertor(input);
 		convertor.Save(strBasename + "_fo_stream2string.pdf", null);
-		convertor = new Convertor(new FileStream(strFoFileName, FileMode.Open, FileAccess.Read));
+		input.Close();
+		input = new FileStream(strFoFileName, FileMode.Open, FileAccess.Read);
+		convertor = new Convertor(input);
 		output = new FileStream(strBasename + "_fo_stream2stream.pdf", FileMode.Create);
 		convertor.Save(output, null);
+		output.Close();
+		input.Close();
 		convertor = new Convertor(domFo);
 		convertor.Save(strBasename + "_fo_doc2string.pdf", null);
 		convertor = new Convertor(domFo);
 		output = new FileStream(strBasename + "_fo_doc2stream.pdf", FileMode.Create);
 		convertor.Save(output, null);
+		output.Close();
 
 		//all convert method from xml string/xslt string to pdf
 		convertor = new Convertor(strXmlFileName, strXslFileName);
@@ -53,6 +63,7 @@ internal class HelloWorld
 		convertor = new Convertor(strXmlFileName, strXslFileName);
 		output = new FileStream(strBasename + "_xml_string2stream.pdf", FileMode.Create);
 		convertor.Save(output, null);
+		output.Close();
 
 
 		convertor = new Convertor(domXml, strXslFileName);
@@ -60,6 +71,7 @@ internal class HelloWorld
 		convertor = new Convertor(domXml, strXslFileName);
 		output = new FileStream(strBasename + "_xml_doc2stream.pdf", FileMode.Create);
 		convertor.Save(output, null);
+		output.Close();
 
 		//use options
 		System.Collections.IDictionary options = new System.Collections.Hashtable();

@@ -33,7 +33,9 @@ namespace VB_Sample
 
 			foDoc = new XmlDocument();
 			// The FO file is loaded once here and reused by both document-based conversions below.
-			foDoc.Load(new StreamReader(foFileName));
+			StreamReader foReader = new StreamReader(foFileName);
+			foDoc.Load(foReader);
+			foReader.Close();
 			xmlDoc = new XPathDocument(xmlFileName);
 
 			// FO string2string; FO string 2 stream
@@ -44,18 +46,22 @@ namespace VB_Sample
 			Stream stream;
 			stream = new FileStream(fileNamePrefix + "_fo_string2stream.pdf", FileMode.Create);
 			convertor.Save(stream, props);
+			stream.Close();
 
 			// FO stream2string; FO stream2stream
 			Stream srcFoContentStream;
 			srcFoContentStream = new FileStream(foFileName, FileMode.Open, FileAccess.Read);
 			convertor = new Convertor(srcFoContentStream);
 			convertor.Save(fileNamePrefix + "_fo_stream2string.pdf", props);
+			srcFoContentStream.Close();
 			// The source stream is opened again so that each Convertor gets its own stream,
 			// starting at its beginning.
 			srcFoContentStream = new FileStream(foFileName, FileMode.Open, FileAccess.Read);
 			convertor = new Convertor(srcFoContentStream);
 			stream = new FileStream(fileNamePrefix + "_fo_stream2stream.pdf", FileMode.Create);
 			convertor.Save(stream, props);
+			stream.Close();
+			srcFoContentStream.Close();
 
 			// FO doc2string; FO doc2stream
 			convertor = new Convertor(foDoc);
@@ -63,6 +69,7 @@ namespace VB_Sample
 			convertor = new Convertor(foDoc);
 			stream = new FileStream(fileNamePrefix + "_fo_doc2stream.pdf", FileMode.Create);
 			convertor.Save(stream, props);
+			stream.Close();
 
 			// XML string2string: XML-str to PDF-str; XML string2stream
 			convertor = new Convertor(xmlFileName, xslFileName);
@@ -70,6 +77,7 @@ namespace VB_Sample
 			convertor = new Convertor(xmlFileName, xslFileName);
 			stream = new FileStream(fileNamePrefix + "_xml_string2stream.pdf", FileMode.Create);
 			convertor.Save(stream, props);
+			stream.Close();
 
 			// XML doc2string: XML-doc to PDF-str; XML doc2stream
 			convertor = new Convertor(xmlDoc, xslFileName);		
@@ -77,6 +85,7 @@ namespace VB_Sample
 			convertor = new Convertor(xmlDoc, xslFileName);		
 			stream = new FileStream(fileNamePrefix + "_xml_doc2stream.pdf", FileMode.Create);
 			convertor.Save(stream, props);
+			stream.Close();
 
 			// PDF Properties
 			props = new Hashtable();
