@@ -39,8 +39,8 @@ namespace Aspose.Pdf.Fo.Demos
 		{
 			// Dispatches on the first request parameter only. A request with no parameters at all
 			// makes the indexer throw.
-			string t = Request.Params[0];
-			switch (t)
+			string action = Request.Params[0];
+			switch (action)
 			{
 				// Display the FO view
 				case "fo_view" :

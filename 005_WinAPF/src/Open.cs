@@ -46,7 +46,7 @@ namespace WinAPF
 			  if (result == System.Windows.Forms.DialogResult.OK)    //如果文件查找成功
 			  {
 				  fileOpened = true;
-				  textBox1.Text = (fileBrowserDialog1.FileName);
+				  textBox1.Text = fileBrowserDialog1.FileName;
 				  Invalidate();
 				  buttonOK.Enabled = fileOpened;
 			  }
